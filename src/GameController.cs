@@ -119,7 +119,7 @@ public class GameController : MonoBehaviour
     {
         // Each line after the coin count is "name,ABCD", one digit per upgrade index, in the order
         // engine, suspension, tires, weight reduction. Example: "Mini Car,2013".
-        var location = Application.persistentDataPath + "\\save.txt";
+        var location = Path.Combine(Application.persistentDataPath, "save.txt");
         StreamWriter save;
         if (!File.Exists(location))
         {
@@ -140,7 +140,7 @@ public class GameController : MonoBehaviour
     }
     public void loadGame()
     {
-        var location = Application.persistentDataPath + "\\save.txt";
+        var location = Path.Combine(Application.persistentDataPath, "save.txt");
         if (File.Exists(location))
         {
             StreamReader load = new StreamReader(location);

@@ -58,7 +58,6 @@ public abstract class Run : IDisposable
         Click("Play");
         Click(car);
         Click("Play");
-        Frames(0.04f);
     }
 
     protected static GameObject Find(string name)
@@ -76,10 +75,18 @@ public abstract class Run : IDisposable
         return Get<TextMeshProUGUI>(name).text;
     }
 
+    protected static string Text(string name, int child)
+    {
+        return Find(name).transform.GetChild(child).GetComponent<TextMeshProUGUI>().text;
+    }
+
     protected static void Click(string name)
     {
         Player.Click(Find(name));
-        Player.Frame();
+        if (Player.Frame())
+        {
+            Player.Frame();
+        }
     }
 
     protected static void Frames(float seconds)
