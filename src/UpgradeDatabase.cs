@@ -27,7 +27,7 @@ public class UpgradeDatabase : ScriptableObject
 
 	public Tires duplicateUpgrade(Tires tires)
 	{
-		Tires duplicateTires = new Tires(tires.name, tires.index, tires.mass, tires.cost, tires.bounce, tires.friction);
+		Tires duplicateTires = new Tires(tires.name, tires.index, tires.mass, tires.cost, tires.friction, tires.bounce);
 		return duplicateTires;
 	}
 

@@ -209,6 +209,16 @@ public class GameTests : Run
         Assert.Equal("500\nBug Car,0020\n", Save);
         Click("Engine 3");
         Assert.Equal(new[] { "Sorry, you dont own this car!", "Purchased!", "Sorry, Insufficient funds." }, Alerts());
+
+        // The car chosen in the shop stays selected through the menu to the road.
+        Click("Back");
+        Click("Back");
+        Click("Menu");
+        Click("Play");
+        Click("Play");
+        PhysicsMaterial2D tyre = Get<ControlCar>("Car").fWheelRB.sharedMaterial;
+        Assert.Equal(0.5f + 0.9f, tyre.friction, 4);
+        Assert.Equal(0.1f + 0.1f, tyre.bounciness, 4);
     }
 
     [Fact]
