@@ -66,7 +66,7 @@ while (!Player.quit && (line = Console.ReadLine()) != null)
                     foreach (var field in component.GetType().GetFields().Where(f => f.DeclaringType != typeof(Component) && f.DeclaringType != typeof(UnityEngine.Object)))
                     {
                         object value = field.GetValue(component);
-                        Console.WriteLine("    " + field.Name + " = " + ((value as Component)?.gameObject ?? value as UnityEngine.Object)?.name ?? value);
+                        Console.WriteLine("    " + field.Name + " = " + (((value as Component)?.gameObject ?? value as UnityEngine.Object)?.name ?? value));
                     }
                 }
             });
