@@ -18,10 +18,9 @@ public class CameraZoom : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Casts straight down; a hit with no collider gives a null transform and throws on the tag
-        // check.
+        // Casts straight down; with no collider below there is no transform, and the view stays.
         RaycastHit2D hit2D = Physics2D.Raycast(rayCastOrigin.position, -Vector2.up);
-        if(hit2D.transform.tag == "Ground")
+        if(hit2D.transform != null && hit2D.transform.tag == "Ground")
         {
             float dist = Vector2.Distance(hit2D.point, rayCastOrigin.position);
 

@@ -25,9 +25,9 @@ public class PickUps : MonoBehaviour
 
             // addCoins saves the file on every coin.
             game.addCoins(collision.GetComponent<Coin>().coinValue);
-            // Only the sprite is hidden; the collider stays, so driving through again pays the
-            // coin again.
+            // The sprite is hidden and the collider switched off, so the coin pays only once.
             collision.GetComponent<SpriteRenderer>().enabled = false;
+            collision.enabled = false;
         }
     }
 }

@@ -43,16 +43,16 @@ public class ShopController : MonoBehaviour
             upgradeControl.clearButtons();
         }
 
-        // Any other car name builds no buttons but still opens the panel.
-        if (gameControl.selectedCar.name == "Bug Car")
+        // Any other car name, or no selected car, builds no buttons but still opens the panel.
+        if (gameControl.selectedCar?.name == "Bug Car")
         {
             upgradeControl.createUpgradeBtns(upgradeControl.bugUpgrades, "Bug Car");
         }
-        else if (gameControl.selectedCar.name == "Mini Car")
+        else if (gameControl.selectedCar?.name == "Mini Car")
         {
             upgradeControl.createUpgradeBtns(upgradeControl.miniUpgrades, "Mini Car");
         }
-        else if (gameControl.selectedCar.name == "Rally Car")
+        else if (gameControl.selectedCar?.name == "Rally Car")
         {
             upgradeControl.createUpgradeBtns(upgradeControl.rallyUpgrades, "Rally Car");
         }

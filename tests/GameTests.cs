@@ -112,6 +112,10 @@ public class GameTests : Run
         Assert.Equal(offset, camera.position.x - car.transform.position.x, 3);
         Assert.True(Get<Camera>("Main Camera").orthographicSize > 6);
 
+        car.transform.position = new Vector3(0, -10, 0);
+        Player.Frame();
+        Assert.DoesNotContain("CameraZoom", output.ToString());
+
         Input.down.Add("r");
         Player.Frame();
         Assert.Equal((0f, 1f), (car.transform.position.x, car.transform.position.y));
@@ -127,6 +131,9 @@ public class GameTests : Run
         Assert.False(Get<SpriteRenderer>("Coin1").enabled);
         Assert.StartsWith("10\n", Save);
         Assert.Contains("(sound) Coin1", output.ToString());
+
+        Player.Contact(Find("Car"), Find("Coin1"), true);
+        Assert.Equal(10, Game.coins);
     }
 
     [Fact]
