@@ -59,8 +59,8 @@ namespace SimpleInputNamespace
 			float pinchValue = ( pointer1.delta - pointer2.delta ).magnitude;
 			// Compares the current finger distance with last frame's, using position minus delta.
 			// True when the fingers are now closer.
-			bool isMovingApart = ( pointer1.position - pointer2.position ).sqrMagnitude < ( pointer1.position - pointer1.delta - ( pointer2.position - pointer2.delta ) ).sqrMagnitude;
-			if( invertValue != isMovingApart )
+			bool isMovingCloser = ( pointer1.position - pointer2.position ).sqrMagnitude < ( pointer1.position - pointer1.delta - ( pointer2.position - pointer2.delta ) ).sqrMagnitude;
+			if( invertValue != isMovingCloser )
 				pinchValue = -pinchValue;
 
 			axis.value = pinchValue * sensitivity * SimpleInputUtils.ResolutionMultiplier;
