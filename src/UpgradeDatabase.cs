@@ -15,26 +15,22 @@ public class UpgradeDatabase : ScriptableObject
 	/// the asset entry as it was.
 	/// </summary>
 	public Engine duplicateUpgrade(Engine engine) {
-		Engine duplicateEngine = new Engine(engine.name, engine.index, engine.mass, engine.cost, engine.speedChange, engine.maxSpeedChange);
-		return duplicateEngine;
+		return new Engine(engine.name, engine.index, engine.mass, engine.cost, engine.speedChange, engine.maxSpeedChange);
 	}
 
 	public Suspension duplicateUpgrade(Suspension suspension)
 	{
-		Suspension duplicateSuspension = new Suspension(suspension.name, suspension.index, suspension.mass, suspension.cost, suspension.dampRate, suspension.frequency);
-		return duplicateSuspension;
+		return new Suspension(suspension.name, suspension.index, suspension.mass, suspension.cost, suspension.dampRate, suspension.frequency);
 	}
 
 	public Tires duplicateUpgrade(Tires tires)
 	{
-		Tires duplicateTires = new Tires(tires.name, tires.index, tires.mass, tires.cost, tires.friction, tires.bounce);
-		return duplicateTires;
+		return new Tires(tires.name, tires.index, tires.mass, tires.cost, tires.friction, tires.bounce);
 	}
 
 	public WeightReduction duplicateUpgrade(WeightReduction weightReduction)
 	{
-		WeightReduction duplicateWeightReduction = new WeightReduction(weightReduction.name, weightReduction.index, weightReduction.mass, weightReduction.cost, weightReduction.rotateSpeedChange);
-		return duplicateWeightReduction;
+		return new WeightReduction(weightReduction.name, weightReduction.index, weightReduction.mass, weightReduction.cost, weightReduction.rotateSpeedChange);
 	}
 
 	public List<Engine> engines = new List<Engine>();
